@@ -1,0 +1,4 @@
+public class DebugManager : SingletonBehaviour<DebugManager>
+{
+	public bool gpgDebug = false;
+}

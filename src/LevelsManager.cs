@@ -1,0 +1,4 @@
+public static class LevelsManager
+{
+	public static int currentEndlessLevelId;
+}
