@@ -50,6 +50,9 @@ public class AdsScript : MonoBehaviour
 		// The handler is attached after LoadAd, so a load that completes synchronously would not
 		// reach it.
 		interstitial.AdLoaded += Handleadloaded;
+		BannerAd = new BannerView("YOUR_BANNER_AD_UNIT_ID", AdSize.Banner, AdPosition.Bottom);
+		request1 = new AdRequest.Builder().AddTestDevice("YOUR_TEST_DEVICE_ID").Build();
+		BannerAd.LoadAd(request1);
 	}
 
 

@@ -102,7 +102,7 @@ public class FacebookController: SingletonBehaviour<FacebookController>
 		if (GameSettings.IsKM)
 			Facebook.instance.postMessageWithLink(message + "\nTry to beat my new record! " + "\n" + "My record is: " + Mathf.Round(GameSettings.speedRecord * 2.5f + 0.5f) + " " + GameSettings.KMstring , link, "Fast Outlaw", ShareNewRecordScoreCallback);
 		else 
-			Facebook.instance.postMessageWithLink(message + "\nTry to beat my new rocord! " + "\n" + "My record is: " + Mathf.Round(GameSettings.speedRecord * .6213712f * 2.5f + 0.5f) + " " + GameSettings.MILstring, link, "Fast Outlaw", ShareNewRecordScoreCallback);
+			Facebook.instance.postMessageWithLink(message + "\nTry to beat my new record! " + "\n" + "My record is: " + Mathf.Round(GameSettings.speedRecord * .6213712f * 2.5f + 0.5f) + " " + GameSettings.MILstring, link, "Fast Outlaw", ShareNewRecordScoreCallback);
 	}
 	
 	void ShareNewRecordScoreCallback (string error, object result)

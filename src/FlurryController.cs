@@ -35,7 +35,7 @@ public class FlurryController : SingletonBehaviour<FlurryController>
 		}
 		set
 		{
-			PlayerPrefs.SetInt("firstGameChecked", value ? 1 : 0 );
+			PlayerPrefs.SetInt("firstGameChecked", value ? 0 : 1 );
 		}
 	}
 	
@@ -89,9 +89,8 @@ public class FlurryController : SingletonBehaviour<FlurryController>
 		Dictionary<string, string> Params = new Dictionary<string, string>();
 		Params.Add("iap_screen_shown_count", timesShown.ToString());
 		Params.Add("level_number", Application.loadedLevel.ToString());
-		// Runtime is sent as minutes:seconds; the minutes are formatted from a float, so "00"
-		// rounds rather than truncates (90 s gives "02:30").
-		Params.Add("app_runtime", (Time.realtimeSinceStartup / 60).ToString("00") + ":" + (Time.realtimeSinceStartup % 60).ToString("00"));
+		// Runtime is sent as whole minutes:seconds.
+		Params.Add("app_runtime", ((int)(Time.realtimeSinceStartup / 60)).ToString("00") + ":" + ((int)(Time.realtimeSinceStartup % 60)).ToString("00"));
 		Params.Add("app_version", instance.gameVersion);
 		Params.Add("cash", GameSettings.Cash.ToString());
 		Params.Add("product_id", productId);
@@ -116,7 +115,7 @@ public class FlurryController : SingletonBehaviour<FlurryController>
 		string eventName = "iap_initiated";
 		Dictionary<string, string> Params = new Dictionary<string, string>();
 		Params.Add("iap_screen_shown_count", timesShown.ToString());
-		Params.Add("app_runtime", (Time.realtimeSinceStartup / 60).ToString("00") + ":" + (Time.realtimeSinceStartup % 60).ToString("00"));
+		Params.Add("app_runtime", ((int)(Time.realtimeSinceStartup / 60)).ToString("00") + ":" + ((int)(Time.realtimeSinceStartup % 60)).ToString("00"));
 		Params.Add("app_version", instance.gameVersion);
 		Params.Add("fb_is_logged", FacebookController.instance.loggedIn.ToString());
 		Params.Add("game_sessions", gameSessions.ToString());
@@ -138,7 +137,7 @@ public class FlurryController : SingletonBehaviour<FlurryController>
 		string eventName = "iap_confirmed";
 		Dictionary<string, string> Params = new Dictionary<string, string>();
 		Params.Add("iap_screen_shown_count", timesShown.ToString());
-		Params.Add("app_runtime", (Time.realtimeSinceStartup / 60).ToString("00") + ":" + (Time.realtimeSinceStartup % 60).ToString("00"));
+		Params.Add("app_runtime", ((int)(Time.realtimeSinceStartup / 60)).ToString("00") + ":" + ((int)(Time.realtimeSinceStartup % 60)).ToString("00"));
 		Params.Add("app_version", instance.gameVersion);
 		Params.Add("fb_is_logged", FacebookController.instance.loggedIn.ToString());
 		Params.Add("game_sessions", gameSessions.ToString());
@@ -159,7 +158,7 @@ public class FlurryController : SingletonBehaviour<FlurryController>
 		string eventName = "iap_cancelled";
 		Dictionary<string, string> Params = new Dictionary<string, string>();
 		Params.Add("iap_screen_shown_count", timesShown.ToString());
-		Params.Add("app_runtime", (Time.realtimeSinceStartup / 60).ToString("00") + ":" + (Time.realtimeSinceStartup % 60).ToString("00"));
+		Params.Add("app_runtime", ((int)(Time.realtimeSinceStartup / 60)).ToString("00") + ":" + ((int)(Time.realtimeSinceStartup % 60)).ToString("00"));
 		Params.Add("app_version", instance.gameVersion);
 		Params.Add("fb_is_logged", FacebookController.instance.loggedIn.ToString());
 		Params.Add("game_sessions", gameSessions.ToString());
@@ -182,8 +181,7 @@ public class FlurryController : SingletonBehaviour<FlurryController>
 		Params.Add("level_number", LevelsManager.currentEndlessLevelId.ToString());
 		Params.Add("level_restarted", fromRestart.ToString());
 		Params.Add("new_user", instance.firstGame.ToString());
-		// Both keys carry the same firstGame value.
-		Params.Add("returning_user", instance.firstGame.ToString());
+		Params.Add("returning_user", (!instance.firstGame).ToString());
 		
 		FlurryAndroid.logEvent( eventName, Params, false);
 	}
@@ -196,8 +194,8 @@ public class FlurryController : SingletonBehaviour<FlurryController>
 		string eventName = "level_ends";
 		Dictionary<string, string> Params = new Dictionary<string, string>();
 		Params.Add("level_number", LevelsManager.currentEndlessLevelId.ToString());
-		// Same minutes:seconds format as app_runtime, with the same rounding of the minutes.
-		Params.Add("duration", (duration / 60).ToString("00") + ":" + (duration % 60).ToString("00"));
+		// Same whole minutes:seconds format as app_runtime.
+		Params.Add("duration", ((int)(duration / 60)).ToString("00") + ":" + ((int)(duration % 60)).ToString("00"));
 		Params.Add("duration_first_time", durationFirstTime.ToString("00"));
 		Params.Add("score", score.ToString());
 		Params.Add("coins_earned", coinsEarned.ToString());
@@ -215,7 +213,7 @@ public class FlurryController : SingletonBehaviour<FlurryController>
 		Params.Add("level_number", Application.loadedLevel.ToString());
 		Params.Add("replays", replays.ToString());
 		Params.Add("new_user", instance.firstGame.ToString());
-		Params.Add("returning_user", instance.firstGame.ToString());
+		Params.Add("returning_user", (!instance.firstGame).ToString());
 		
 		FlurryAndroid.logEvent( eventName, Params, false);
 	}

@@ -23,7 +23,7 @@ public class GameServiceLeaderboards : MenuButtonSWRVE
 		// Each type opens its own board; sign-in starts only if none is already in progress.
 		if (type == LeaderboardsType.SCORE)
 		{
-			SWRVE_NamedEvent = "leaderboards.speed";
+			SWRVE_NamedEvent = "leaderboards.score";
 			
 			if (PlayGameServices.isSignedIn())
 	            PlayGameServices.showLeaderboard( PluginsConfiguration.gpgLeaderboards[LeaderboardsType.SCORE], GPGLeaderboardTimeScope.AllTime);
@@ -32,7 +32,7 @@ public class GameServiceLeaderboards : MenuButtonSWRVE
 		}
 		else if (type == LeaderboardsType.SPEED)
 		{
-			SWRVE_NamedEvent = "leaderboards.score";
+			SWRVE_NamedEvent = "leaderboards.speed";
 			
 			if (PlayGameServices.isSignedIn())
 	            PlayGameServices.showLeaderboard( PluginsConfiguration.gpgLeaderboards[LeaderboardsType.SPEED], GPGLeaderboardTimeScope.AllTime);

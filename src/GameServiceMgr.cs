@@ -44,6 +44,11 @@ public class GameServiceMgr : SingletonBehaviour<GameServiceMgr>
 		PlayGameServices.init( clientId, true, true, true);
 	}
 	
+	void Start ()
+	{
+		AuthenticateOnStart();
+	}
+	
 	public void AuthenticateOnStart()
 	{
 		if (!dontAuthenticateOnStart && !PlayGameServices.isSignedIn())
