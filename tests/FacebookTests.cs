@@ -1,4 +1,5 @@
 using System.IO;
+using System.Text.RegularExpressions;
 using Xunit;
 
 public class FacebookTests
@@ -56,7 +57,7 @@ public class FacebookTests
 	public void OnlyTheFirstControllerInitialisesAndLogsPluginResultsWhenDebugging()
 	{
 		Start game = new Start();
-		Assert.Single(System.Text.RegularExpressions.Regex.Matches(game.output, "FacebookCombo init"));
+		Assert.Single(Regex.Matches(game.output, "FacebookCombo init"));
 		Assert.Equal("", game.Add("FacebookController"));
 		Assert.Equal(1, game.Count("FacebookController"));
 		Assert.Equal(false, game.Get("FacebookController", "loggedIn"));

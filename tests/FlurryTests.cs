@@ -22,9 +22,10 @@ public class FlurryTests
 		Start game = new Start();
 		Assert.Matches(@"^Flurry timed event iap_screen_shown iap_screen_shown_count=2, level_number=0, app_runtime=\d\d:\d\d, app_version=1.0, cash=0, product_id=coins, price=0.99, currency=USD\n$", game.Run("FlurryController IAPScreenShown 2 coins 0.99 USD"));
 		Assert.Equal("Flurry end timed event iap_screen_shown\n", game.Run("FlurryController IAPScreenShownEnd"));
-		foreach (string name in new[] { "Initiated iap_initiated", "Confirmed iap_confirmed", "Cancelled iap_cancelled" })
-			Assert.Matches(@"^Flurry event " + name.Split(' ')[1] + @" iap_screen_shown_count=2, app_runtime=\d\d:\d\d, app_version=1.0, fb_is_logged=False, game_sessions=1, lives=3, cash=0, product_id=coins, price=0.99, currency=USD\n$",
-				game.Run("FlurryController IAP" + (name.StartsWith("I") ? "Screen" : "") + name.Split(' ')[0] + " 2 coins 0.99 USD"));
+		string parameters = @" iap_screen_shown_count=2, app_runtime=\d\d:\d\d, app_version=1.0, fb_is_logged=False, game_sessions=1, lives=3, cash=0, product_id=coins, price=0.99, currency=USD\n$";
+		Assert.Matches("^Flurry event iap_initiated" + parameters, game.Run("FlurryController IAPScreenInitiated 2 coins 0.99 USD"));
+		Assert.Matches("^Flurry event iap_confirmed" + parameters, game.Run("FlurryController IAPConfirmed 2 coins 0.99 USD"));
+		Assert.Matches("^Flurry event iap_cancelled" + parameters, game.Run("FlurryController IAPCancelled 2 coins 0.99 USD"));
 	}
 
 	[Fact]
