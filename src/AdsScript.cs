@@ -65,7 +65,7 @@ public class AdsScript : MonoBehaviour
 	public void RequestInterstetials()
 	{
 
-		// Replaces the reference without destroying the previous interstitial.
+		interstitial.Destroy();
 		interstitial = new InterstitialAd("YOUR_SECOND_INTERSTITIAL_AD_UNIT_ID");
 		request = new AdRequest.Builder().AddTestDevice("YOUR_TEST_DEVICE_ID").Build();
 		interstitial.LoadAd(request);
