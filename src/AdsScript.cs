@@ -12,7 +12,7 @@ public class AdsScript : MonoBehaviour
 	private InterstitialAd interstitial;
 	private BannerView BannerAd;
 	AdRequest request;
-	AdRequest request1;
+	AdRequest bannerRequest;
 	bool loaded;
 
 
@@ -51,8 +51,8 @@ public class AdsScript : MonoBehaviour
 		// reach it.
 		interstitial.AdLoaded += Handleadloaded;
 		BannerAd = new BannerView("YOUR_BANNER_AD_UNIT_ID", AdSize.Banner, AdPosition.Bottom);
-		request1 = new AdRequest.Builder().AddTestDevice("YOUR_TEST_DEVICE_ID").Build();
-		BannerAd.LoadAd(request1);
+		bannerRequest = new AdRequest.Builder().AddTestDevice("YOUR_TEST_DEVICE_ID").Build();
+		BannerAd.LoadAd(bannerRequest);
 	}
 
 
