@@ -196,8 +196,8 @@ public class FacebookController: SingletonBehaviour<FacebookController>
 		// stay busy, and no completion event is raised.
 		if (System.IO.File.Exists(path))
 		{
-			byte[] primeFacebookTestImage = System.IO.File.ReadAllBytes(path);
-			Facebook.instance.postImage(primeFacebookTestImage, "This is my car in Fast Outlaw game. www.facebook.com/FastOutlaw", ShareImageCallback);
+			byte[] screenshot = System.IO.File.ReadAllBytes(path);
+			Facebook.instance.postImage(screenshot, "This is my car in Fast Outlaw game. www.facebook.com/FastOutlaw", ShareImageCallback);
 		}
 		else
 		{
