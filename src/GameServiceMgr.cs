@@ -35,7 +35,7 @@ public class GameServiceMgr : SingletonBehaviour<GameServiceMgr>
 	void Awake ()
 	{
 		// Assigned to the field directly so loading does not write the preference back.
-		_dontAuthenticateOnStart = PlayerPrefs.GetInt("GPGDontAuthenticate", 0) == 0 ? false : true;
+		_dontAuthenticateOnStart = PlayerPrefs.GetInt("GPGDontAuthenticate", 0) != 0;
 		
 		GPGManager.authenticationFailedEvent += OnAuthenticationFailedEvent;
 		GPGManager.authenticationSucceededEvent += OnAuthenticationSucceededEvent;
